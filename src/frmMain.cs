@@ -205,6 +205,7 @@ namespace SensorSPTools
             this.lblBaudRate.Text = LanguageManager.intance.AllLangFun("lang_lblBaudRate");
             this.lblDPS.Text = LanguageManager.intance.AllLangFun("lang_lblDPS");
             this.lblSlaveAddr.Text = LanguageManager.intance.AllLangFun("lang_lblSlaveAddr");
+            this.btnSPOpenClose.Text = LanguageManager.intance.AllLangFun(ModbusManager.Instance != null && ModbusManager.Instance.IsConnect ? "lang_btnSPOpenClose1" : "lang_btnSPOpenClose");
             this.btnScanDev.Text = LanguageManager.intance.AllLangFun("lang_btnScanDev");
             this.btnSet.Text = LanguageManager.intance.AllLangFun("lang_btnSet");
             this.chbAutoRefresh.Text = LanguageManager.intance.AllLangFun("lang_chbAutoRefresh");
