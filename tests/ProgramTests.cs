@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Modbus.Message;
 using SensorSPTools.Communication;
@@ -127,7 +128,7 @@ namespace SensorSPTools.Tests
             app.Call("btnScanDev_Click");
             Assert.Equal(string.Format(app.Lang("lang_Info_ScanSuccess"), 5, 19200), app.Box(15));
             Assert.Equal("19200", app.Text("cmbBaudRate"));
-            Assert.Equal(app.Lang("lang_btnSPOpenClose1"), app.Text("btnSPOpenClose"));
+            App.Until(() => app.Text("btnSPOpenClose") == app.Lang("lang_btnSPOpenClose1"));
             App.Until(() => app.Run(() => app.Control<Button>("btnScanDev").Enabled));
             app.Disconnect();
         }
@@ -147,7 +148,7 @@ namespace SensorSPTools.Tests
         [Theory]
         [InlineData(0)]
         [InlineData(1)]
-        public void SetWritesTheAddressAndTheNextReadReachesIt(int product)
+        public async Task SetWritesTheAddressAndTheNextReadReachesIt(int product)
         {
             app.Product(product);
             app.Sensor();
@@ -159,8 +160,8 @@ namespace SensorSPTools.Tests
             app.Call("btnSet_Click");
             Assert.Equal(string.Format(app.Lang("lang_Info_SetSuccess"), app.Lang("lang_lblSlaveAddr")), app.Box());
             Assert.Equal(string.Format(app.Lang("lang_Info_SetSuccess"), app.Lang("lang_lblBaudRate")), app.Box());
-            Assert.Equal(7, ModbusManager.Instance.ReadHolding(0x03, 7, 0x0100, 1).Result.Data[0]);
-            Assert.Null(ModbusManager.Instance.ReadHolding(0x03, 1, 0x0100, 1).Result);
+            Assert.Equal(7, (await ModbusManager.Instance.ReadHolding(0x03, 7, 0x0100, 1)).Data[0]);
+            Assert.Null(await ModbusManager.Instance.ReadHolding(0x03, 1, 0x0100, 1));
             app.Disconnect();
             app.Product(0);
         }
@@ -223,14 +224,14 @@ namespace SensorSPTools.Tests
         }
 
         [Fact]
-        public void ReadsWithoutAValidReplyGiveNull()
+        public async Task ReadsWithoutAValidReplyGiveNull()
         {
             app.Sensor();
             app.Connect();
-            Assert.Null(ModbusManager.Instance.ReadHolding(0x03, 9, 0x0000, 1).Result);
-            Assert.Null(ModbusManager.Instance.ReadHolding(0x03, 1, 0x0050, 1).Result);
-            Assert.Null(ModbusManager.Instance.SendMsg<ReadHoldingInputRegistersResponse>(new byte[] { 1, 3, 0, 0, 0, 1, 0, 0 }).Result);
-            Assert.Equal(253, ModbusManager.Instance.ReadHolding(0x03, 1, 0x0000, 1).Result.Data[0]);
+            Assert.Null(await ModbusManager.Instance.ReadHolding(0x03, 9, 0x0000, 1));
+            Assert.Null(await ModbusManager.Instance.ReadHolding(0x03, 1, 0x0050, 1));
+            Assert.Null(await ModbusManager.Instance.SendMsg<ReadHoldingInputRegistersResponse>(new byte[] { 1, 3, 0, 0, 0, 1, 0, 0 }));
+            Assert.Equal(253, (await ModbusManager.Instance.ReadHolding(0x03, 1, 0x0000, 1)).Data[0]);
             app.Disconnect();
         }
 
