@@ -54,11 +54,12 @@ static int peerMatches(void)
     return 0;
 }
 
-static int codeOf(int rate)
+/* The code of a baud rate (column 0) or the baud rate of a code (column 1); 0 if none. */
+static int lookup(int column, int value)
 {
     for (int i = 0; i < ncodes; i++)
-        if (codes[i][1] == rate)
-            return codes[i][0];
+        if (codes[i][1 - column] == value)
+            return codes[i][column];
     return 0;
 }
 
@@ -118,14 +119,8 @@ static int answer(const unsigned char *in, int n, unsigned char *out)
             return -3;
         if (!allDefined(t, start, 1))
             return -2;
-        if (start == baudReg && t == HOLDING)
-        {
-            int i = 0;
-            while (i < ncodes && codes[i][0] != count)
-                i++;
-            if (i == ncodes)
-                return -3;
-        }
+        if (t == HOLDING && start == baudReg && !lookup(1, count))
+            return -3;
         table[t][start] = fc == 5 ? count != 0 : count;
         return 6;
     case 15: case 16:
@@ -134,6 +129,8 @@ static int answer(const unsigned char *in, int n, unsigned char *out)
             return -3;
         if (!allDefined(t, start, count))
             return -2;
+        if (t == HOLDING && baudReg >= start && baudReg < start + count && !lookup(1, in[7 + 2 * (baudReg - start)] << 8 | in[8 + 2 * (baudReg - start)]))
+            return -3;
         for (int i = 0; i < count; i++)
             table[t][start + i] = fc == 15 ? (in[7 + i / 8] >> (i % 8)) & 1 : in[7 + 2 * i] << 8 | in[8 + 2 * i];
         return 6;
@@ -161,9 +158,7 @@ static void handle(int fd, const unsigned char *in, int n)
     if (addrReg >= 0)
         addr = table[HOLDING][addrReg];
     if (baudReg >= 0)
-        for (int i = 0; i < ncodes; i++)
-            if (codes[i][0] == table[HOLDING][baudReg])
-                baud = codes[i][1];
+        baud = lookup(1, table[HOLDING][baudReg]);
 }
 
 /* The length a request's first bytes announce, or 0 while it can't be told yet. */
@@ -217,7 +212,9 @@ int main(int argc, char **argv)
     }
     if (baudReg >= 0)
     {
-        table[HOLDING][baudReg] = codeOf(baud);
+        if (!lookup(0, baud))
+            return 2;
+        table[HOLDING][baudReg] = lookup(0, baud);
         defined[HOLDING][baudReg] = 1;
     }
     if (!line || (fd = open(line, O_RDWR | O_NOCTTY)) < 0)
