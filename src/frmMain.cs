@@ -159,13 +159,14 @@ namespace SensorSPTools
         {
             try
             {
-                //打开文件,如果文件不存在则创建
-                FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate);
+                //创建文件,如果文件已存在则覆盖
+                FileStream fs = new FileStream(fileName, FileMode.Create);
                 fs.Write(FileBuf, 0, FileBuf.Length);
                 fs.Close();
             }
             catch (Exception)
             {
+                throw;
             }
         }
         private void initLanguageConfig()
@@ -805,9 +806,9 @@ namespace SensorSPTools
                                 {
                                     case 0x06://写保持寄存器
                                         // Address 0 stands for "not yet known", so the spinner
-                                        // value is used instead. After a successful write
-                                        // currentSlaveAddr follows the new address, so the next
-                                        // write reaches the device under its new address.
+                                        // value is used instead. After a successful address
+                                        // write currentSlaveAddr follows the new address, so the
+                                        // next write reaches the device under its new address.
                                         resp = await ModbusManager.Instance.WriteSingleHolding(currentSlaveAddr == 0x00 ? (byte)numSlaveAddr.Value : currentSlaveAddr, register, len);
                                         if (resp != null)
                                         {
@@ -818,7 +819,7 @@ namespace SensorSPTools
                                             if (msgArr.Length >= 5)
                                             {
                                                 MessageBox.Show(string.Format(LanguageManager.intance.AllLangFun("lang_Info_SetSuccess"), configParam.Name == "baud_rate" ? LanguageManager.intance.AllLangFun("lang_lblBaudRate") : LanguageManager.intance.AllLangFun("lang_lblSlaveAddr")));
-                                                currentSlaveAddr = (byte)numSlaveAddr.Value;
+                                                currentSlaveAddr = configParam.Name == "baud_rate" ? currentSlaveAddr : (byte)numSlaveAddr.Value;
                                             }
                                         }
                                         else
@@ -842,7 +843,7 @@ namespace SensorSPTools
                                             if (msgArr.Length >= 5)
                                             {
                                                 MessageBox.Show(string.Format(LanguageManager.intance.AllLangFun("lang_Info_SetSuccess"), configParam.Name == "baud_rate" ? LanguageManager.intance.AllLangFun("lang_lblBaudRate") : LanguageManager.intance.AllLangFun("lang_lblSlaveAddr")));
-                                                currentSlaveAddr = (byte)numSlaveAddr.Value;
+                                                currentSlaveAddr = configParam.Name == "baud_rate" ? currentSlaveAddr : (byte)numSlaveAddr.Value;
                                             }
                                         }
                                         else
@@ -996,7 +997,7 @@ namespace SensorSPTools
                                     }
                                     break;
                                 case 0x0F:
-                                    WriteMultipleCoilsRequest MultipleCoil = await ModbusManager.Instance.SendMsg<WriteMultipleCoilsRequest>(sendBuf);
+                                    WriteMultipleCoilsResponse MultipleCoil = await ModbusManager.Instance.SendMsg<WriteMultipleCoilsResponse>(sendBuf);
                                     if (MultipleCoil != null)
                                     {
                                         byte[] msgArr = publicFun.BuildMessageFrame(MultipleCoil);
@@ -1004,7 +1005,7 @@ namespace SensorSPTools
                                     }
                                     break;
                                 case 0x10:
-                                    WriteMultipleRegistersRequest MultipleReg = await ModbusManager.Instance.SendMsg<WriteMultipleRegistersRequest>(sendBuf);
+                                    WriteMultipleRegistersResponse MultipleReg = await ModbusManager.Instance.SendMsg<WriteMultipleRegistersResponse>(sendBuf);
                                     if (MultipleReg != null)
                                     {
                                         byte[] msgArr = publicFun.BuildMessageFrame(MultipleReg);
@@ -1153,12 +1154,15 @@ namespace SensorSPTools
                 e.Graphics.FillRectangle(lb, rect);
                 Pen p = new Pen(Color.FromArgb(229, 195, 101));
                 e.Graphics.DrawRectangle(p, rect);
+                lb.Dispose();
+                p.Dispose();
 
             }
             else
             {
                 SolidBrush sb = new SolidBrush(Color.FromArgb(255, 255, 255));//填充区域
                 e.Graphics.FillRectangle(sb, e.Bounds);
+                sb.Dispose();
             }
             // An index of -1 occurs when nothing is selected; the background is still painted
             // before the method returns.
@@ -1176,7 +1180,10 @@ namespace SensorSPTools
             string txt = cmbProChoice.Items[e.Index].ToString();
             StringFormat sf = new StringFormat();
             sf.LineAlignment = StringAlignment.Center;
-            e.Graphics.DrawString(txt, new Font("Tahoma", 9), Brushes.Black, textBounds, sf);
+            Font font = new Font("Tahoma", 9);
+            e.Graphics.DrawString(txt, font, Brushes.Black, textBounds, sf);
+            font.Dispose();
+            sf.Dispose();
         }
         /// <summary>
         /// Returns null when the image is missing or cannot be read, so a product without an image
@@ -1226,7 +1233,7 @@ namespace SensorSPTools
             this.cmbProChoice.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.cmbProChoice_DrawItem);
 
             string dirPath = @"./" + Image_Dir + "";
-            foreach (var item in configs.prodectType)
+            foreach (var item in configs?.prodectType ?? new List<ProdectType>())
             {
                 // The products are appended again without clearing prodectTypes first. Lookup by
                 // name stops at the first match, so earlier entries win.

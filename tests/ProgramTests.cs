@@ -1,10 +1,13 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Modbus.Message;
 using SensorSPTools.Communication;
 using SensorSPTools.CustomControl;
+using SensorSPTools.Model;
 using Xunit;
 
 namespace SensorSPTools.Tests
@@ -72,6 +75,26 @@ namespace SensorSPTools.Tests
             }
             Assert.Equal("串口连接", app.Text("grpSPSet"));
             Assert.Equal("温湿度变送器", app.Text("cmbProChoice"));
+        }
+
+        [Fact]
+        public void LanguageSwitchWithNoProductFileChangesTheCaptions()
+        {
+            var productJson = typeof(frmMain).GetField("productJson", BindingFlags.NonPublic | BindingFlags.Instance);
+            string json = app.Run(() => app.Control<string>("productJson"));
+            app.Run(() => productJson.SetValue(app.Form, ""));
+            try
+            {
+                app.Run(() => app.Form.GetType().GetMethod("SingleCheck", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(app.Form, new object[] { app.Control<ToolStripMenuItem>("englishToolStripMenuItem") }));
+                Assert.Equal("Serial port", app.Text("grpSPSet"));
+            }
+            finally
+            {
+                app.Run(() => productJson.SetValue(app.Form, json));
+                app.Call("中文ToolStripMenuItem_Click", app.Run(() => app.Control<ToolStripMenuItem>("中文ToolStripMenuItem")));
+                App.Until(() => app.Text("cmbProChoice") == "温湿度变送器" && File.ReadAllText("Config/Config.json").Contains("\"True\""));
+            }
         }
 
         [Fact]
@@ -146,9 +169,11 @@ namespace SensorSPTools.Tests
         }
 
         [Theory]
-        [InlineData(0)]
-        [InlineData(1)]
-        public async Task SetWritesTheAddressAndTheNextReadReachesIt(int product)
+        [InlineData(0, false)]
+        [InlineData(1, false)]
+        [InlineData(0, true)]
+        [InlineData(1, true)]
+        public async Task SetWritesTheAddressAndTheNextReadReachesIt(int product, bool baudRateFirst)
         {
             app.Product(product);
             app.Sensor();
@@ -157,9 +182,25 @@ namespace SensorSPTools.Tests
             app.Call("btnScanDev_Click");
             Assert.Equal(string.Format(app.Lang("lang_Info_ScanSuccess"), 1, 9600), app.Box(15));
             app.Run(() => app.Control<NumericUpDown>("numSlaveAddr").Value = 7);
+            var configInfos = typeof(frmMain).GetField("configInfos", BindingFlags.NonPublic | BindingFlags.Instance);
+            var given = app.Run(() => app.Control<List<ConfigParams>>("configInfos"));
+            var order = new[] { "lang_lblSlaveAddr", "lang_lblBaudRate" };
+            if (baudRateFirst)
+            {
+                // A product whose baud rate comes before its address in the config.
+                app.Run(() => configInfos.SetValue(app.Form, given.AsEnumerable().Reverse().ToList()));
+                order = order.Reverse().ToArray();
+            }
             app.Call("btnSet_Click");
-            Assert.Equal(string.Format(app.Lang("lang_Info_SetSuccess"), app.Lang("lang_lblSlaveAddr")), app.Box());
-            Assert.Equal(string.Format(app.Lang("lang_Info_SetSuccess"), app.Lang("lang_lblBaudRate")), app.Box());
+            try
+            {
+                Assert.Equal(string.Format(app.Lang("lang_Info_SetSuccess"), app.Lang(order[0])), app.Box());
+                Assert.Equal(string.Format(app.Lang("lang_Info_SetSuccess"), app.Lang(order[1])), app.Box());
+            }
+            finally
+            {
+                app.Run(() => configInfos.SetValue(app.Form, given));
+            }
             Assert.Equal(7, (await ModbusManager.Instance.ReadHolding(0x03, 7, 0x0100, 1)).Data[0]);
             Assert.Null(await ModbusManager.Instance.ReadHolding(0x03, 1, 0x0100, 1));
             app.Disconnect();
@@ -193,6 +234,7 @@ namespace SensorSPTools.Tests
         [InlineData("01 03 00 00 00 01", true, "01 03 00 00 00 01 84 0A", "01 03 02 00 FD 79 C5")]
         [InlineData("01060000000A09CD", false, "01 06 00 00 00 0A 09 CD", "01 06 00 00 00 0A 09 CD")]
         [InlineData("01 10 00 01 00 01 02 00 07", true, "01 10 00 01 00 01 02 00 07 E6 43", "01 10 00 01 00 01 50 09")]
+        [InlineData("01 0F 00 00 00 01 01 01", true, "01 0F 00 00 00 01 01 01 EF 57", "01 0F 00 00 00 01 94 0B")]
         public void ManualSendLogsTheReplyAndKeepsTheHistory(string text, bool crc, string sent, string reply)
         {
             app.Sensor();

@@ -121,8 +121,7 @@ namespace Modbus.Message
     }
 
     /// <summary>
-    /// A write of several points: as a request it carries the byte count and the values; the
-    /// slave's reply echoes only the start address and the count, and reads as this type too.
+    /// A request to write several points: it carries the byte count and the values.
     /// </summary>
     public abstract class WriteMultipleRequest : ModbusMessage
     {
@@ -135,10 +134,15 @@ namespace Modbus.Message
         {
         }
 
-        protected override int FrameLength(byte[] frame) => frame.Length > 6 ? 7 + frame[6] : 6;
+        protected override int FrameLength(byte[] frame) => frame.Length > 6 ? 7 + frame[6] : 7;
     }
 
     public class WriteMultipleCoilsRequest : WriteMultipleRequest
+    {
+    }
+
+    /// <summary>The slave's reply to a write of several coils: the start address and the count.</summary>
+    public class WriteMultipleCoilsResponse : ModbusMessage
     {
     }
 
