@@ -75,8 +75,6 @@ namespace SensorSPTools
                     Directory.CreateDirectory(dirPath);
                 }
                 string path = Path.Combine(Product_Dir, Product_Info_Json);
-                string dir = Path.GetDirectoryName(path);
-                string fileName = Path.GetFileName(path);
                 if (File.Exists(path))
                 {
 
@@ -142,8 +140,7 @@ namespace SensorSPTools
                 PC1_128 aa = new PC1_128();
 
                 aa.DecryptInit(KEY);
-                byte[] data = aa.DecryptBlock(buff);
-                return data;
+                return aa.DecryptBlock(buff);
             }
             catch (Exception eeException)
             {
@@ -525,7 +522,6 @@ namespace SensorSPTools
             {
                 if ((zhFlag ? item.ProductName : item.ProductNameEn) == cmbProChoice.Text)
                 {
-                    currentProduct = new ProdectType();
                     currentProduct = item;
                     //config field
                     configInfos = new List<ConfigParams>();
@@ -556,10 +552,9 @@ namespace SensorSPTools
                     }
 
                     //data field
-                    var point = new PointInfo();
                     foreach (var variable in item.variables)
                     {
-                        point = new PointInfo();
+                        var point = new PointInfo();
                         point.variableShow = new VariableShow();
                         // The Chinese name is set first; UIlanguageChange at the end swaps in the
                         // English name when needed.
@@ -775,7 +770,6 @@ namespace SensorSPTools
                         WriteMultipleRegistersResponse resp_Multi = null;
                         foreach (var configParam in configInfos)
                         {
-                            var code_w = configParam.FunctionCodeW;
                             UInt16 len;
                             if (configParam.Name == "baud_rate")
                             {
@@ -1191,11 +1185,9 @@ namespace SensorSPTools
         /// </summary>
         public Image GetImage(string path)//根据前面获得的文件路径，生成文件对象，并转换为image类型
         {
-            Image img;
             try
             {
-                img = Image.FromFile(path);
-                return img;
+                return Image.FromFile(path);
             }
             catch
             {
