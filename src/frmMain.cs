@@ -69,7 +69,7 @@ namespace SensorSPTools
         {
             try
             {
-                string dirPath = @"./" + Image_Dir + "";
+                string dirPath = @"./" + Image_Dir;
                 if (!Directory.Exists(dirPath))
                 {
                     Directory.CreateDirectory(dirPath);
@@ -273,7 +273,7 @@ namespace SensorSPTools
             cmbPollInterval.Items.AddRange(PollInterval.ToArray());
             // Picks the first interval of 10 or more. If every configured value is below 10,
             // FindIndex returns -1 and the combo is left with no selection.
-            var idx = PollInterval.FindIndex(tx => int.Parse(tx) >= int.Parse("10"));
+            var idx = PollInterval.FindIndex(tx => int.Parse(tx) >= 10);
             cmbPollInterval.SelectedIndex = idx;
         }
 
@@ -567,8 +567,8 @@ namespace SensorSPTools
                         point.AcqFormula = variable.AcqFormula;
                         point.FunctionCode = variable.FunctionCode;
                         point.RegisterStartAddr = variable.RegisterStartAddr;
-                        point.VarNameC = variable.VariableNameC.ToString();
-                        point.VarNameE = variable.variableNameE.ToString();
+                        point.VarNameC = variable.VariableNameC;
+                        point.VarNameE = variable.variableNameE;
                         points.Add(point);
                     }
                     break;
@@ -934,7 +934,7 @@ namespace SensorSPTools
                             // with its check bytes added, following the note in lblInfo.
                             if (!publicFun.IsHexString(cmbSendText.Text))
                             {
-                                MessageBox.Show(LanguageManager.intance.AllLangFun("lang_Info_InputHexFormat")); ;
+                                MessageBox.Show(LanguageManager.intance.AllLangFun("lang_Info_InputHexFormat"));
                                 return;
                             }
                             cmbSendText.Items.Clear();
@@ -1224,7 +1224,7 @@ namespace SensorSPTools
             cmbProChoice.Items.Clear();
             this.cmbProChoice.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.cmbProChoice_DrawItem);
 
-            string dirPath = @"./" + Image_Dir + "";
+            string dirPath = @"./" + Image_Dir;
             foreach (var item in configs?.prodectType ?? new List<ProdectType>())
             {
                 // The products are appended again without clearing prodectTypes first. Lookup by
