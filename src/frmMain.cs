@@ -137,10 +137,10 @@ namespace SensorSPTools
             {
 
                 buf.CopyTo(buff, 0);
-                PC1_128 aa = new PC1_128();
+                PC1_128 cipher = new PC1_128();
 
-                aa.DecryptInit(KEY);
-                return aa.DecryptBlock(buff);
+                cipher.DecryptInit(KEY);
+                return cipher.DecryptBlock(buff);
             }
             catch (Exception eeException)
             {
@@ -393,9 +393,9 @@ namespace SensorSPTools
         /// product choice and serial framing are locked. false also turns off auto refresh, which
         /// stops the polling timer.
         /// </summary>
-        private void spbtnStatus(bool v)
+        private void spbtnStatus(bool connected)
         {
-            if (v)
+            if (connected)
             {
                 btnSPOpenClose.Text = LanguageManager.intance.AllLangFun("lang_btnSPOpenClose1");
                 btnSPOpenClose.BackColor = Color.BurlyWood;
@@ -411,7 +411,7 @@ namespace SensorSPTools
             }
             // The baud-rate combo and the slave address stay editable while connected, because
             // btnSet writes them to the device over the open link.
-            cmbSP.Enabled = cmbData.Enabled = cmbParity.Enabled = cmbStop.Enabled = !v;
+            cmbSP.Enabled = cmbData.Enabled = cmbParity.Enabled = cmbStop.Enabled = !connected;
         }
         #endregion
 
@@ -770,19 +770,19 @@ namespace SensorSPTools
                         WriteMultipleRegistersResponse resp_Multi = null;
                         foreach (var configParam in configInfos)
                         {
-                            UInt16 len;
+                            UInt16 value;
                             if (configParam.Name == "baud_rate")
                             {
                                 // Finds the Range entry whose text contains the shown baud rate
                                 // and sends its raw part; "3:9600" sends 3. A containment match
                                 // can pick an entry that holds the same digits.
                                 var baudValue = configParam.Range.Find(tx => tx.Contains(cmbBaudRate.Text)).Split(':')[0];
-                                len = UInt16.Parse(baudValue);
+                                value = UInt16.Parse(baudValue);
                             }
                             else
                             {
                                 // Any param other than baud_rate writes the spinner value.
-                                len = (ushort)numSlaveAddr.Value;
+                                value = (ushort)numSlaveAddr.Value;
                             }
                             if (configParam.RwMode == "2")
                             {
@@ -803,7 +803,7 @@ namespace SensorSPTools
                                         // value is used instead. After a successful address
                                         // write currentSlaveAddr follows the new address, so the
                                         // next write reaches the device under its new address.
-                                        resp = await ModbusManager.Instance.WriteSingleHolding(currentSlaveAddr == 0x00 ? (byte)numSlaveAddr.Value : currentSlaveAddr, register, len);
+                                        resp = await ModbusManager.Instance.WriteSingleHolding(currentSlaveAddr == 0x00 ? (byte)numSlaveAddr.Value : currentSlaveAddr, register, value);
                                         if (resp != null)
                                         {
                                             byte[] msgArr = publicFun.BuildMessageFrame(resp);
@@ -829,7 +829,7 @@ namespace SensorSPTools
                                         }
                                         break;
                                     case 0x10://写多个保持寄存器
-                                        resp_Multi = await ModbusManager.Instance.WriteMultipleHolding(currentSlaveAddr == 0x00 ? (byte)numSlaveAddr.Value : currentSlaveAddr, register, new Modbus.Data.RegisterCollection(new List<ushort>() { len }));
+                                        resp_Multi = await ModbusManager.Instance.WriteMultipleHolding(currentSlaveAddr == 0x00 ? (byte)numSlaveAddr.Value : currentSlaveAddr, register, new Modbus.Data.RegisterCollection(new List<ushort>() { value }));
                                         if (resp_Multi != null)
                                         {
                                             byte[] msgArr = publicFun.BuildMessageFrame(resp_Multi);
